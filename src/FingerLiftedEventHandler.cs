@@ -1,0 +1,4 @@
+/// <summary>
+/// Raised when the finger leaves the joystick.
+/// </summary>
+public delegate void FingerLiftedEventHandler();

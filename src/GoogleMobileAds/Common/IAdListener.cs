@@ -1,0 +1,25 @@
+namespace GoogleMobileAds.Common
+{
+    #region Unity
+
+
+    #endregion
+
+    /// <summary>
+    /// Callbacks a platform client raises for each stage of an ad's lifecycle.
+    /// </summary>
+    internal interface IAdListener
+    {
+        void FireAdLoaded();
+
+        void FireAdFailedToLoad(string message);
+
+        void FireAdOpened();
+
+        void FireAdClosing();
+
+        void FireAdClosed();
+
+        void FireAdLeftApplication();
+    }
+}
