@@ -30,7 +30,7 @@ public class LogoSizeAnimationScript : MonoBehaviour
 		{
 			// Shrinks by AnimationSpeed each fixed step until the next step would pass MinSize,
 			// then snaps to MinSize.
-			if (size > MinSize - 1f * AnimationSpeed)
+			if (size > MinSize + 1f * AnimationSpeed)
 			{
 				size -= AnimationSpeed;
 				return;

@@ -15,6 +15,8 @@ public class MenuScriptCredits : MonoBehaviour {
 
 	private GUISkin skin4; //ккнопка назад
 
+	private GUISkin skin5; //кнопка со ВЫКЛЮЧЕННЫМ звуком
+
 	private int screenHeight = Screen.height / 2;
 	private int screenWight = Screen.width / 2;
 	private Vector2 scrollPosition = Vector2.zero;
@@ -79,6 +81,7 @@ public class MenuScriptCredits : MonoBehaviour {
 		skin2 = Resources.Load("GUISkinExitBut") as GUISkin;
 		skin3 = Resources.Load("GUISkinSoundBut") as GUISkin;
 		skin4 = Resources.Load("GUISkinBackBut") as GUISkin;
+		skin5 = Resources.Load("GUISkinNoSoundBut") as GUISkin;
 
 	}
 
@@ -105,13 +108,13 @@ public class MenuScriptCredits : MonoBehaviour {
 		}
 
 		//кнопка звука
-		GUI.skin = skin3;
-		// Always drawn with the sound-on skin, and a click does nothing, so this screen never
-		// changes the sound setting.
+		GUI.skin = GlobalSoundScript.Sound ? skin3 : skin5;
 		if (GUI.Button(new Rect(Screen.width * offsetX_SoundBut - buttonSoundWidth / 2,
 		                        Screen.height * offsetY_SoundBut - buttonSoundHeight / 2, 
 		                        buttonExitWidth, buttonExitHeight), string.Empty)) 
 		{
+			GlobalSoundScript.Sound = !GlobalSoundScript.Sound;
+			PlayerPrefs.SetInt("SoundStatus", GlobalSoundScript.Sound ? 1 : 0);
 		}
 		
 		GUI.skin = skin4;

@@ -39,9 +39,10 @@ public class MenuScriptGamePaused : MonoBehaviour {
 		int buttonSoundHeight = buttonSoundWidth;
 
 		GUI.skin = skin;
-		// Click currently has no effect.
 		if (GUI.Button (new Rect (Screen.width / 2 - buttonWidth/2,Screen.height/18+Screen.height/2 - buttonHeight/2, buttonWidth, buttonHeight), "Resume"))
 		{
+			Time.timeScale = 1F;
+			enabled = false;
 		}
 		//кнопка выхода
 		

@@ -7,6 +7,11 @@ public class SoundScript : MonoBehaviour {
     // Sounds:
     public AudioClip explosionSound;
 
+    void Awake()
+    {
+        Instance = this;
+    }
+
     public void MakeExplosionSound()
     {
         MakeSound(explosionSound);

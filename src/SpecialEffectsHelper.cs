@@ -79,8 +79,8 @@ public class SpecialEffectsHelper : MonoBehaviour {
 
     public void TimerMessage(string message)
     {
-        MessageText.guiText.text = message;
-        MessageText.transform.position = new Vector3(0.5f, 0.5f, 0);
+        TimerText.guiText.text = message;
+        TimerText.transform.position = new Vector3(0.5f, 0.5f, 0);
         instantiate(TimerText);
     }
 
