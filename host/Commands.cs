@@ -56,7 +56,7 @@ public static class Commands
         var o = new StringBuilder();
         o.AppendLine("level " + Application.loadedLevelName + ", time scale " + Time.timeScale + ", volume " + AudioListener.volume);
         foreach (Drawn d in Engine.ScreenList.Where(d => d.Kind != "group")) o.AppendLine("  " + d);
-        o.AppendLine("sounds: " + string.Join(", ", Engine.Sounds.Skip(shownSounds)));
+        o.AppendLine("sounds: " + string.Join(", ", Engine.Sounds.Skip(shownSounds).GroupBy(l => l).Select(g => g.Key + (g.Count() > 1 ? " x" + g.Count() : ""))));
         foreach (var g in Engine.Log.Skip(shownLog).GroupBy(l => l)) o.AppendLine("log: " + g.Key + (g.Count() > 1 ? " (x" + g.Count() + ")" : ""));
         shownSounds = Engine.Sounds.Count;
         shownLog = Engine.Log.Count;

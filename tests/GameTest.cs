@@ -30,10 +30,13 @@ public abstract class GameTest
     protected static weaponScript Gun(string name) => GameObject.Find(name).GetComponent<weaponScript>();
     protected static int Played(string sound) => Engine.Sounds.Count(s => s == sound);
 
+    protected static Transform EnemyShot;
+
     /// <summary>Stage1 without its enemies and spawners, so that only what a test places acts.</summary>
     protected static void QuietStage(string scene = "Stage1")
     {
         Engine.Load(scene);
+        EnemyShot = All<BigEnemyAI>()[0].GetComponentsInChildren<weaponScript>()[0].shotPrefab[0];
         foreach (BigEnemyAI e in All<BigEnemyAI>()) Object.Destroy(e.gameObject);
         All<AsteroidSpawn>()[0].enabled = false;
         All<BonusSpawn>()[0].enabled = false;

@@ -229,10 +229,8 @@ public class JobTests : GameTest
     public void J14_BoughtShieldAbsorbsEnemyShotsFadesAndRegenerates()
     {
         PlayerPrefs.SetInt("ShieldStatus", 1);
-        Engine.Load("Stage1");
-        Transform enemyShot = GameObject.Find("Enemy weapon").GetComponent<weaponScript>().shotPrefab[0];
         QuietStage();
-        GameObject shot = Place(enemyShot, Player.position.x + 0.95f, 0);
+        GameObject shot = Place(EnemyShot, Player.position.x + 0.95f, 0);
         shot.GetComponent<ShotScript>().Damage = 4;
         Run("wait 0.1");
         Assert.True(shot == null);
