@@ -7,7 +7,7 @@ using UnityEngine;
 
 public static class Commands
 {
-    static int shownLog, shownSounds;
+    static int shownLog, shownSounds, fingers;
 
     /// <summary>Runs one command and returns what it prints.</summary>
     public static string Run(string line)
@@ -36,12 +36,13 @@ public static class Commands
                 Input.Held.Remove(arg);
                 return "";
             case "touch":
-                bool moving = Input.Touches.Count > 0;
-                Input.Touches.Clear();
-                Input.Touches.Add(new Touch { position = new Vector2(Number(w[1]), Number(w[2])), phase = moving ? TouchPhase.Moved : TouchPhase.Began });
+                var at = new Vector2(Number(w[1]), Number(w[2]));
+                int down = Input.Touches.FindIndex(t => t.phase != TouchPhase.Ended);
+                if (down < 0) Input.Touches.Add(new Touch { fingerId = ++fingers, position = at, phase = TouchPhase.Began });
+                else Input.Touches[down] = new Touch { fingerId = Input.Touches[down].fingerId, position = at, phase = TouchPhase.Moved };
                 return "";
             case "lift":
-                for (int i = 0; i < Input.Touches.Count; i++) Input.Touches[i] = new Touch { position = Input.Touches[i].position, phase = TouchPhase.Ended };
+                for (int i = 0; i < Input.Touches.Count; i++) Input.Touches[i] = new Touch { fingerId = Input.Touches[i].fingerId, position = Input.Touches[i].position, phase = TouchPhase.Ended };
                 return "";
             case "load": Engine.Load(arg); return "";
             case "show": return Show();

@@ -43,6 +43,15 @@ public abstract class GameTest
         Engine.Frame();
     }
 
+    /// <summary>Loads Stage1, loses the ship, waits for the death menu, then runs the commands.</summary>
+    protected static void Die(params string[] then)
+    {
+        Run("load Stage1", "wait 0.02");
+        PlayerHealth.Damage(1000);
+        Run("wait 2");
+        Run(then);
+    }
+
     protected static GameObject Place(Transform prefab, float x, float y)
     {
         var t = (Transform)Object.Instantiate(prefab);

@@ -45,13 +45,13 @@ public class JobTests : GameTest
         Engine.Load("interface");
         Run("wait 1", "click Credits", "wait 1");
         Assert.True(Button("Start").Rect.x >= Screen.width);
-        Assert.Contains(Drawn("label"), d => d.Text.Contains("PROJECT K TEAM"));
+        Assert.Contains(Drawn("label"), d => d.Text.Contains("Sounds:"));
         Assert.Equal("[320, 180, 640x360]", Drawn("box").Single(d => d.Skin == "GUISkinCredits").Rect.ToString());
         Assert.True(GameObject.Find("logo").GetComponent<SpriteRenderer>().color.a <= 0);
         Assert.Equal(96, Button("GUISkinBackBut").Rect.x);
         Run("click GUISkinBackBut", "wait 1.5");
         Assert.Equal(520, Button("Start").Rect.x);
-        Assert.DoesNotContain(Drawn("label"), d => d.Text.Contains("PROJECT K TEAM"));
+        Assert.DoesNotContain(Drawn("label"), d => d.Text.Contains("Sounds:"));
         Assert.True(GameObject.Find("logo").GetComponent<SpriteRenderer>().color.a >= 1);
     }
 
@@ -312,9 +312,12 @@ public class JobTests : GameTest
         Run("click Restart");
         Assert.Equal("Stage1", Application.loadedLevelName);
         Assert.NotNull(Player);
-        PlayerHealth.Damage(1000);
-        Run("wait 2", "click Start Tutorial");
+        Die("click Start Tutorial");
         Assert.Equal("Stage", Application.loadedLevelName);
+        Die("click GUISkinBackBut");
+        Assert.Equal("interface", Application.loadedLevelName);
+        Die("click GUISkinExitBut");
+        Assert.True(Engine.QuitRequested);
     }
 
     [Fact]

@@ -97,14 +97,6 @@ public class RuleTests : GameTest
         Assert.True(Gun("Weapon2").enabled);
     }
 
-    static void Die()
-    {
-        Engine.Load("Stage1");
-        Run("wait 0.02");
-        PlayerHealth.Damage(1000);
-        Run("wait 2");
-    }
-
     [Fact]
     public void AnInterstitialIsShownOnEveryThirdRestartOnly()
     {
