@@ -56,7 +56,6 @@ namespace UnityEngine
     public class Collision2D
     {
         public GameObject gameObject;
-        public Collider2D collider;
     }
 
     internal static class Physics
@@ -84,8 +83,8 @@ namespace UnityEngine
                     else if (trigger) { Engine.SendToObject(a.gameObject, "OnTriggerEnter2D", b); Engine.SendToObject(b.gameObject, "OnTriggerEnter2D", a); }
                     else
                     {
-                        Engine.SendToObject(a.gameObject, "OnCollisionEnter2D", new Collision2D { gameObject = b.gameObject, collider = b });
-                        Engine.SendToObject(b.gameObject, "OnCollisionEnter2D", new Collision2D { gameObject = a.gameObject, collider = a });
+                        Engine.SendToObject(a.gameObject, "OnCollisionEnter2D", new Collision2D { gameObject = b.gameObject });
+                        Engine.SendToObject(b.gameObject, "OnCollisionEnter2D", new Collision2D { gameObject = a.gameObject });
                     }
                 }
             contacts = now;
