@@ -21,8 +21,7 @@ public static class Commands
                 for (int i = (int)Math.Round(Number(w[1]) / Time.fixedDeltaTime); i > 0 && !Engine.QuitRequested; i--) Engine.Frame();
                 return "";
             case "click":
-                Drawn button = Engine.ScreenList.LastOrDefault(d => d.Kind == "button" && d.Text == arg)
-                    ?? Engine.ScreenList.LastOrDefault(d => d.Kind == "button" && d.Text == "" && d.Skin == arg);
+                Drawn button = Button(arg);
                 if (button == null) return "no button " + arg;
                 Engine.Click = button.Rect.center;
                 Engine.Frame();
@@ -49,6 +48,11 @@ public static class Commands
             default: return "unknown command " + w[0];
         }
     }
+
+    /// <summary>The button drawn last frame whose label, or else whose skin name, is the name.</summary>
+    public static Drawn Button(string name) =>
+        Engine.ScreenList.LastOrDefault(d => d.Kind == "button" && d.Text == name)
+        ?? Engine.ScreenList.LastOrDefault(d => d.Kind == "button" && d.Text == "" && d.Skin == name);
 
     static float Number(string s) => float.Parse(s, CultureInfo.InvariantCulture);
 

@@ -22,7 +22,7 @@ public abstract class GameTest
     }
 
     protected static IEnumerable<Drawn> Drawn(string kind) => Engine.ScreenList.Where(d => d.Kind == kind);
-    protected static Drawn Button(string name) => Drawn("button").LastOrDefault(d => d.Text == name || d.Text == "" && d.Skin == name);
+    protected static Drawn Button(string name) => Commands.Button(name);
     protected static Drawn Text(string text) => Drawn("text").LastOrDefault(d => d.Text == text);
     protected static List<T> All<T>() where T : Component => Engine.All<T>().ToList();
     protected static Transform Player => GameObject.FindWithTag("Player")?.transform;
@@ -33,9 +33,9 @@ public abstract class GameTest
     protected static Transform EnemyShot;
 
     /// <summary>Stage1 without its enemies and spawners, so that only what a test places acts.</summary>
-    protected static void QuietStage(string scene = "Stage1")
+    protected static void QuietStage()
     {
-        Engine.Load(scene);
+        Engine.Load("Stage1");
         EnemyShot = All<BigEnemyAI>()[0].GetComponentsInChildren<weaponScript>()[0].shotPrefab[0];
         foreach (BigEnemyAI e in All<BigEnemyAI>()) Object.Destroy(e.gameObject);
         All<AsteroidSpawn>()[0].enabled = false;

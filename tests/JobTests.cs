@@ -58,15 +58,14 @@ public class JobTests : GameTest
     [Fact]
     public void J4_EverySoundButtonTogglesAndSavesTheSettingAndTheVolumeFollows()
     {
-        foreach (string[] open in new[]
+        foreach (System.Action open in new System.Action[]
         {
-            new[] { "load interface" }, new[] { "load credits" }, new[] { "load paused" },
-            new[] { "load Stage1", "wait 0.1", "click GUISkinPauseBut" }, new[] { "load Stage1", "wait 0.1", "die" },
+            () => Run("load interface"), () => Run("load credits"), () => Run("load paused"),
+            () => Run("load Stage1", "wait 0.1", "click GUISkinPauseBut"), () => Die(),
         })
         {
             PlayerPrefs.SetInt("SoundStatus", 1);
-            foreach (string c in open)
-                if (c == "die") PlayerHealth.Damage(1000); else Run(c);
+            open();
             Run("wait 1.5", "click GUISkinSoundBut", "wait 0.1");
             Assert.Equal(0, PlayerPrefs.GetInt("SoundStatus"));
             Assert.Equal(0, AudioListener.volume);

@@ -48,10 +48,8 @@ namespace UnityEngine
         /// <summary>Destroys every scene object, then builds the named scene and wakes it.</summary>
         public static void Load(string level)
         {
-            List<GameObject> old = objects.ToList();
-            foreach (Component c in old.SelectMany(o => o.components).Where(c => c.awoken && !c.destroyed).ToList()) Send(c, "OnDestroy");
-            foreach (GameObject o in old) { o.destroyed = true; o.components.ForEach(c => c.destroyed = true); }
-            objects.Clear(); invokes.Clear(); destroys.Clear(); Physics.contacts.Clear();
+            Kill(objects.ToList());
+            invokes.Clear(); destroys.Clear(); Physics.contacts.Clear();
             Application.loadedLevelName = level;
             building = true;
             try { Scenes[level](); } finally { building = false; }
@@ -147,10 +145,15 @@ namespace UnityEngine
                 return;
             }
             GameObject go = (GameObject)obj;
-            List<Transform> tree = go.transform.Walk().ToList();
-            foreach (Component k in tree.SelectMany(t => t.gameObject.components).Where(k => k.awoken).ToList()) Send(k, "OnDestroy");
-            foreach (Transform t in tree) { t.gameObject.destroyed = true; t.gameObject.components.ForEach(k => k.destroyed = true); objects.Remove(t.gameObject); }
+            Kill(go.transform.Walk().Select(t => t.gameObject).ToList());
             go.transform.parent = null;
+        }
+
+        /// <summary>OnDestroy for all of them first, so that each can still find the others; then they are gone.</summary>
+        static void Kill(List<GameObject> dying)
+        {
+            foreach (Component c in dying.SelectMany(o => o.components).Where(c => c.awoken && !c.destroyed).ToList()) Send(c, "OnDestroy");
+            foreach (GameObject o in dying) { o.destroyed = true; o.components.ForEach(c => c.destroyed = true); objects.Remove(o); }
         }
 
         internal static void LoadLevel(string level) { pendingLevel = level; }
@@ -183,7 +186,7 @@ namespace UnityEngine
             {
                 var k = (Component)c.Copy();
                 k.gameObject = go; k.awoken = k.started = false;
-                if (k is Transform t) { t.children = new List<Transform>(); typeof(Transform).GetField("parentTransform", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(t, null); t.parent = parent; }
+                if (k is Transform t) { t.children = new List<Transform>(); t.parentTransform = null; t.parent = parent; }
                 k.Cloned();
                 go.components.Add(k);
                 map[c] = k;

@@ -109,7 +109,7 @@ namespace UnityEngine
 
     public class Transform : Component
     {
-        private Transform parentTransform;
+        internal Transform parentTransform;
         internal List<Transform> children = new List<Transform>();
         public Vector3 localPosition;
         public Vector3 localScale = new Vector3(1, 1, 1);
