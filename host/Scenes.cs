@@ -213,7 +213,7 @@ public static class Scenes
         for (int i = 0; i < 13; i++) backgrounds[i] = Blank(51.1f, 20);
         for (int i = 0; i < 3; i++)
         {
-            GameObject tile = Obj("Background", null, 51.1f * i);
+            GameObject tile = Obj("Background", null, 51.1f * (i - 1));
             tile.AddComponent<SpriteRenderer>().sprite = backgrounds[i];
             With<ScrollScript>(tile, s => { s.background = backgrounds; s.NumberOfFirstBackElement = i; });
             tile.AddComponent<SizeUpdater>();

@@ -428,9 +428,9 @@ public class DeathMenuScript : MonoBehaviour {
 	}
 		
 		ScoreBarLength = PlayerPrefs.GetFloat("TotalScore");
-		// Steps by CurrentScore/50 with integer division: 120 gives 2, anything under 50 gives 0.
+		// Climbs by a fiftieth of the saved total a frame until it reaches that total.
 		if(CurScoreBarLength<ScoreBarLength)
-			CurScoreBarLength+= CurrentScore/50;
+			CurScoreBarLength+= ScoreBarLength/50;
 		else
 			CurScoreBarLength=ScoreBarLength;
 		

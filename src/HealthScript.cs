@@ -11,8 +11,9 @@ public class HealthScript : MonoBehaviour
 
 	public void Damage(float damage)
 	{
+		bool alive = Health > 0;
 		Health -= damage;
-		if (Health <= 0)
+		if (alive && Health <= 0)
 		{
 			ScoreHandler score = GetComponent<ScoreHandler>();
 			if (score != null)

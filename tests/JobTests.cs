@@ -202,8 +202,13 @@ public class JobTests : GameTest
         Run("wait 2.5");
         Assert.NotEqual(turn, rock.angle);
         ScrollScript first = All<ScrollScript>()[0];
-        Assert.Equal(3 * 51.1f, first.transform.position.x, 2);
+        Assert.Equal(2 * 51.1f, first.transform.position.x, 2);
         Assert.Same(first.background[3], first.GetComponent<SpriteRenderer>().sprite);
+        for (int step = 0; step < 160; step++)
+        {
+            Run("wait 0.1");
+            Assert.Contains(All<ScrollScript>(), s => s.renderer.isVisible);
+        }
     }
 
     [Fact]
@@ -252,7 +257,7 @@ public class JobTests : GameTest
         PlayerHealth.Health = 50;
         int before = CurNumberOfBonuses.RateBoosterCount + CurNumberOfBonuses.ScoreBoosterCount + CurNumberOfBonuses.WeaponBoosterCount + CurNumberOfBonuses.HealthBoosterCount;
         Transform[] bonuses = All<BonusSpawn>()[0].BonusPrefab;
-        for (int i = 0; i < 4; i++) Place(bonuses[i], Player.position.x + 12.5f + 2.5f * i, 0);
+        for (int i = 0; i < 4; i++) Place(bonuses[i], Player.position.x + 9.5f + 2.5f * i, 0);
         Run("wait 2.5");
         Assert.InRange(PlayerHealth.Health, 60, 79);
         Assert.Equal(0.25f / 1.5f, Gun("Weapon1").shootingRate, 4);
@@ -298,16 +303,18 @@ public class JobTests : GameTest
     [Fact]
     public void J18_LosingTheShipOpensTheDeathMenuThatCountsTheScoreAndRestarts()
     {
-        PlayerPrefs.SetFloat("TotalScore", 50);
+        PlayerPrefs.SetFloat("TotalScore", 100);
         Engine.Load("Stage1");
         Run("wait 0.02");
-        ScoreManagerScript.AddScore(120);
+        ScoreManagerScript.AddScore(100);
         PlayerHealth.Damage(1000);
         Run("wait 2");
         Assert.Contains(Drawn("box"), d => d.Text.StartsWith("Your Score"));
-        Assert.Equal(170, PlayerPrefs.GetFloat("TotalScore"));
+        Assert.Equal(200, PlayerPrefs.GetFloat("TotalScore"));
         Assert.Null(GameObject.Find("ScoreManager"));
-        Assert.Contains(Drawn("texture"), d => d.Text == "progress" && d.Rect.width > 0);
+        Assert.Contains(Drawn("texture"), d => d.Text == "progress" && d.Rect.width == Screen.width / 2);
+        Assert.Contains(Drawn("box"), d => d.Text == "Updated");
+        Assert.Equal(1, PlayerPrefs.GetInt("ShieldStatus"));
         Run("click Restart");
         Assert.Equal("Stage1", Application.loadedLevelName);
         Assert.NotNull(Player);

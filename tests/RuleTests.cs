@@ -147,4 +147,17 @@ public class RuleTests : GameTest
         Assert.Equal(3, enemy.GetComponent<HealthScript>().Health);
         Assert.False(own == null);
     }
+
+    [Fact]
+    public void AnEnemyHitByTwoShotsInOneStepDiesOnce()
+    {
+        QuietStage();
+        GameObject enemy = Scenes.Enemy(Player.position.x + 6, 4);
+        for (int i = 0; i < 2; i++) Place(Gun("Weapon1").shotPrefab[0], enemy.transform.position.x, 4).GetComponent<ShotScript>().Damage = 5;
+        Run("wait 0.1");
+        Assert.True(enemy == null);
+        Assert.Equal(100, ScoreManagerScript.Score());
+        Assert.Single(Drawn("text"), d => d.Text == "+100");
+        Assert.Equal(1, Played("explosion"));
+    }
 }

@@ -60,23 +60,24 @@ namespace UnityEngine
 
     internal static class Physics
     {
-        internal static HashSet<(Collider2D, Collider2D)> contacts = new HashSet<(Collider2D, Collider2D)>();
+        internal static Dictionary<(Collider2D, Collider2D), bool> contacts = new Dictionary<(Collider2D, Collider2D), bool>();
 
         internal static void Step()
         {
             foreach (Rigidbody2D body in Engine.All<Rigidbody2D>())
                 body.transform.position += (Vector3)(body.velocity * Time.fixedDeltaTime);
             List<Collider2D> colliders = Engine.All<Collider2D>().Where(c => c.enabled).ToList();
-            var now = new HashSet<(Collider2D, Collider2D)>();
+            var now = new Dictionary<(Collider2D, Collider2D), bool>();
             for (int i = 0; i < colliders.Count; i++)
                 for (int j = i + 1; j < colliders.Count; j++)
                 {
                     Collider2D a = colliders[i], b = colliders[j];
                     Rigidbody2D ra = a.attachedRigidbody, rb = b.attachedRigidbody;
                     if (ra == null && rb == null || ra == rb || !a.Overlaps(b)) continue;
-                    now.Add((a, b));
                     bool trigger = a.isTrigger || b.isTrigger;
-                    if (contacts.Contains((a, b)))
+                    now[(a, b)] = trigger;
+                    // A pair that turns between solid and trigger begins a new contact.
+                    if (contacts.TryGetValue((a, b), out bool wasTrigger) && wasTrigger == trigger)
                     {
                         if (trigger) { Engine.SendToObject(a.gameObject, "OnTriggerStay2D", b); Engine.SendToObject(b.gameObject, "OnTriggerStay2D", a); }
                     }
