@@ -71,12 +71,15 @@ public class BigEnemyAI : MonoBehaviour
 				return;
 			}
 			// Zero flexibility freezes steering while charging; CloseFire restores it.
-			flexibility = 0f;
-			firePrestarter.enabled = true;
-			AudioSource.PlayClipAtPoint(preshooterSound, base.transform.position);
-			// Fires timeToFire seconds after alignment, and fire lasts another timeToFire. This is
-			// scheduled each frame the ship stays aligned.
-			Invoke("OpenFire", timeToFire);
+			// Fires timeToFire seconds after alignment, and fire lasts another timeToFire. A new
+			// charge starts only once the last one has closed fire.
+			if (!fireOpener && !IsInvoking("OpenFire"))
+			{
+				flexibility = 0f;
+				firePrestarter.enabled = true;
+				AudioSource.PlayClipAtPoint(preshooterSound, base.transform.position);
+				Invoke("OpenFire", timeToFire);
+			}
 		}
 		if (fireOpener)
 		{

@@ -103,9 +103,10 @@ public class PlayerScript : MonoBehaviour
     {
         if (Mathf.Abs(rigidbody2D.velocity.x) < 50)
         {
-            // Replaces the whole velocity, so the vertical part is set to zero; flexibility 100,
-            // step 0.02 and axis 1 give 2 units per second.
-            rigidbody2D.velocity = flexibility * Time.deltaTime * Vector2.right * controller.HorizontalDirection();
+            // Replaces the whole velocity, so the vertical part is set to zero; MoveVertical runs
+            // after it. Scaled by the fixed step, not the frame time, so flexibility 100 and axis 1
+            // give 2 units per second at any frame rate.
+            rigidbody2D.velocity = flexibility * Time.fixedDeltaTime * Vector2.right * controller.HorizontalDirection();
         }
         if (controller.HorizontalDirection() < 0) engine.nerfSpeed();
         else engine.forceSpeed();
@@ -115,7 +116,8 @@ public class PlayerScript : MonoBehaviour
     {
         if (Mathf.Abs(rigidbody2D.velocity.y) < 50)
         {
-            rigidbody2D.velocity = flexibility * Time.deltaTime * Vector2.up * controller.VerticalDirection();
+            // Keeps the horizontal part, so both axes together move the ship diagonally.
+            rigidbody2D.velocity = new Vector2(rigidbody2D.velocity.x, flexibility * Time.fixedDeltaTime * controller.VerticalDirection());
         }
     }
 
@@ -124,7 +126,7 @@ public class PlayerScript : MonoBehaviour
         // Only the horizontal speed is checked here, against 30 rather than 50.
         if(Mathf.Abs(rigidbody2D.velocity.x) < 30)
         {
-            rigidbody2D.velocity = flexibility * Time.deltaTime * Direction;
+            rigidbody2D.velocity = flexibility * Time.fixedDeltaTime * Direction;
         }
 
         if (Direction.x < 0) engine.nerfSpeed();
@@ -134,7 +136,9 @@ public class PlayerScript : MonoBehaviour
 
     void OnDestroy()
     {
-        // Needs an object named "Scripts" carrying DeathMenuScript.
-        GameObject.Find("Scripts").GetComponent<DeathMenuScript>().pause = true;
+        // Needs an object named "Scripts" carrying DeathMenuScript; when the scene unloads it may
+        // be gone already.
+        GameObject scripts = GameObject.Find("Scripts");
+        if (scripts != null) scripts.GetComponent<DeathMenuScript>().pause = true;
     }
 }

@@ -16,9 +16,9 @@ public class SkipTutorialScript : MonoBehaviour {
 	}
 
 	void OnGUI () {
-		timer += Time.deltaTime;
-		// Skip appears only after 15 seconds; the timer counts once per OnGUI call, which may run
-		// several times per frame.
+		// Skip appears only after 15 seconds; OnGUI may run several times per frame, so the timer
+		// counts only on the repaint.
+		if(Event.current.type == EventType.Repaint) timer += Time.deltaTime;
 		if(timer > 15) {
 			var newStyle = new GUIStyle(skin.button);
      		newStyle.fontSize = Screen.height / 20;

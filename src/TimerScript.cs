@@ -26,7 +26,8 @@ public class TimerScript : MonoBehaviour
 		
 		
 		guiTextObject.material.color = new Color(color.r, color.g, color.b, colorA);
-		// The object is destroyed once alpha reaches zero; nothing here lowers it.
+		// Fades by one alpha a second and is destroyed once alpha reaches zero.
+		colorA -= Time.deltaTime;
 		if(colorA <= 0) {
 			Destroy(gameObject);
 		}

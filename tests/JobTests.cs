@@ -102,6 +102,9 @@ public class JobTests : GameTest
         Assert.True(Player.position.x < Camera.main.transform.position.x);
         Run("axis Horizontal 1", "wait 0.1");
         Assert.Equal(1f, trail.startLifetime);
+        Run("axis Vertical -1", "wait 0.02");
+        Assert.Equal(new Vector2(12, -12).ToString(), Player.GetComponent<Rigidbody2D>().velocity.ToString());
+        Run("axis Vertical 0");
         Run("wait 2");
         Assert.Equal(Camera.main.ViewportToWorldPoint(new Vector3(0.9f, 0, 0)).x - 0.5f, Player.position.x, 1);
     }
@@ -220,7 +223,7 @@ public class JobTests : GameTest
         Assert.True(chaser.GetComponent<Rigidbody2D>().velocity.y < 0);
         GameObject front = All<BigEnemyAI>()[0].gameObject;
         Assert.True(front.GetComponentsInChildren<PreShooterScript>()[0].enabled);
-        Assert.True(Played("preshooter") > 0);
+        Assert.Equal(1, Played("preshooter"));
         Run("wait 0.6");
         Assert.True(PlayerHealth.Health < 100);
         GameObject ahead = All<BigEnemyAI>()[1].gameObject;

@@ -6,6 +6,15 @@ namespace UnityEngine
 {
     public enum ScaleMode { StretchToFill, ScaleAndCrop }
 
+    public enum EventType { Repaint }
+
+    /// <summary>The GUI event in hand: here each OnGUI pass is the frame's one repaint.</summary>
+    public class Event
+    {
+        public static readonly Event current = new Event();
+        public EventType type => EventType.Repaint;
+    }
+
     public class GUIStyle
     {
         public int fontSize;
