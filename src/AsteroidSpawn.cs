@@ -46,9 +46,9 @@ public class AsteroidSpawn : MonoBehaviour
 	private void Spawn()
 	{
 		float x = Camera.main.ViewportToWorldPoint(new Vector3(1f, 0f, 0f)).x;
-		float y = Camera.main.ViewportToWorldPoint(new Vector3(0f, 0f, 0f)).y;
-		float y2 = Camera.main.ViewportToWorldPoint(new Vector3(0f, 1f, 0f)).y;
-		float y3 = Random.Range(y2, y);
+		float bottomY = Camera.main.ViewportToWorldPoint(new Vector3(0f, 0f, 0f)).y;
+		float topY = Camera.main.ViewportToWorldPoint(new Vector3(0f, 1f, 0f)).y;
+		float randomY = Random.Range(topY, bottomY);
 		i = Random.Range(0, AsteroidPrefab.Length);
 		rotation = Random.Range(0, 180);
 		// Scale is 0.5 to 0.9, and each axis gets an offset of -0.2 to 0.1, so asteroids can be
@@ -56,15 +56,14 @@ public class AsteroidSpawn : MonoBehaviour
 		scale = Random.Range(5, 10) / 10f;
 		offsetX = Random.Range(-2, 2) / 10f;
 		offsetY = Random.Range(-2, 2) / 10f;
-		Transform transform = Instantiate(AsteroidPrefab[i]) as Transform;
-		CircleCollider2D component = transform.gameObject.GetComponent<CircleCollider2D>();
-		float radius = component.radius;
-		transform.localScale = new Vector3((float)scale + offsetX, (float)scale + offsetY, 1f);
+		Transform asteroid = Instantiate(AsteroidPrefab[i]) as Transform;
+		float radius = asteroid.gameObject.GetComponent<CircleCollider2D>().radius;
+		asteroid.localScale = new Vector3(scale + offsetX, scale + offsetY, 1f);
 		// Mass follows area: a 0.5 scale gives a quarter of the prefab mass.
-		transform.rigidbody2D.mass *= (float)scale * (float)scale;
-		transform.Rotate(new Vector3(0f, 0f, rotation));
+		asteroid.rigidbody2D.mass *= scale * scale;
+		asteroid.Rotate(new Vector3(0f, 0f, rotation));
 		// Spawns past the right screen edge by two collider radii so the asteroid appears from off
 		// screen.
-		transform.position = new Vector3(base.transform.position.x + 2f * radius + x, y3, -10f);
+		asteroid.position = new Vector3(base.transform.position.x + 2f * radius + x, randomY, -10f);
 	}
 }

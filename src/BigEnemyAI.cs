@@ -96,9 +96,9 @@ public class BigEnemyAI : MonoBehaviour
 
 	private bool onTheSameLine()
 	{
-		float num = Mathf.Abs(target.transform.position.y - base.transform.position.y);
+		float distance = Mathf.Abs(target.transform.position.y - base.transform.position.y);
 		// Aligned means within an eighth of the player's collider height.
-		if (num < player.size.y / 8f)
+		if (distance < player.size.y / 8f)
 		{
 			return true;
 		}
@@ -138,26 +138,26 @@ public class BigEnemyAI : MonoBehaviour
 
 	private void ChangeLine()
 	{
-		int num;
+		int direction;
 		// By default it heads toward y = 0; edge sensors override this, and the upper sensor wins
 		// when both fire.
 		if (base.transform.position.y < 0f)
 		{
-			num = 1;
+			direction = 1;
 		}
 		else
 		{
-			num = -1;
+			direction = -1;
 		}
 		if (Lowersensor.LowerSensorSignal)
 		{
-			num = 1;
+			direction = 1;
 		}
 		if (UpperSensor.UpperSensorSignal)
 		{
-			num = -1;
+			direction = -1;
 		}
-		rigidbody2D.AddForce(flexibility * Time.deltaTime * Vector2.up * num);
+		rigidbody2D.AddForce(flexibility * Time.deltaTime * Vector2.up * direction);
 	}
 
 	private bool targetBehind()

@@ -30,8 +30,8 @@ public class BombScript : MonoBehaviour
 		bombPlanter = BombPlanter.GetComponent<weaponScript>();
 		mobilePlatform = BombPlanter.transform.parent.gameObject.GetComponent<PlayerScript>().mobilePlatform;
 		Controller = GameObject.Find("Controller");
-		controller = Controller.gameObject.GetComponent<controllerScript>();
-		joystick = Controller.gameObject.GetComponent<MobileJoystic>();
+		controller = Controller.GetComponent<controllerScript>();
+		joystick = Controller.GetComponent<MobileJoystic>();
 		// Planting the last bomb disables the planter until this bomb is gone.
 		if (bombPlanter.Ammo == 1)
 		{
@@ -105,32 +105,31 @@ public class BombScript : MonoBehaviour
 
 	private void OnTriggerEnter2D(Collider2D otherCollider)
 	{
-		Rigidbody2D rigidbody2D = otherCollider.gameObject.rigidbody2D;
-		CollisiunScript component = otherCollider.gameObject.GetComponent<CollisiunScript>();
-		if (rigidbody2D != null)
+		Rigidbody2D body = otherCollider.gameObject.rigidbody2D;
+		if (body != null)
 		{
 			// Push and damage fall off with squared distance: a body 2 units away gets a quarter
 			// of the power at 1 unit.
-			float sqrDistance = (-base.transform.position + rigidbody2D.gameObject.transform.position).sqrMagnitude;
-			Vector2 vector = new Vector2((-base.transform.position + rigidbody2D.gameObject.transform.position).x, (-base.transform.position + rigidbody2D.gameObject.transform.position).y);
-			vector.Normalize();
-			if ((float)sqrDistance != 0f)
+			float sqrDistance = (-base.transform.position + body.gameObject.transform.position).sqrMagnitude;
+			Vector2 direction = -base.transform.position + body.gameObject.transform.position;
+			direction.Normalize();
+			if (sqrDistance != 0f)
 			{
-				rigidbody2D.rigidbody2D.AddForce((float)power * vector / sqrDistance);
+				body.AddForce(power * direction / sqrDistance);
 			}
 			else
 			{
 				// A zero distance uses 0.001 instead to avoid dividing by zero, though the
 				// direction is then zero.
-				rigidbody2D.rigidbody2D.AddForce((float)power * vector / 0.001f);
+				body.AddForce(power * direction / 0.001f);
 			}
 			// Asteroids are pushed but take no damage.
 			if (!otherCollider.CompareTag("Asteroid"))
 			{
-				HealthScript component2 = otherCollider.gameObject.GetComponent<HealthScript>();
-				if (component2 != null)
+				HealthScript health = otherCollider.gameObject.GetComponent<HealthScript>();
+				if (health != null)
 				{
-					component2.Damage(damage / sqrDistance);
+					health.Damage(damage / sqrDistance);
 				}
 			}
 		}
