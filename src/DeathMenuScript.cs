@@ -50,10 +50,9 @@ public class DeathMenuScript : MonoBehaviour {
 	private float ScoreBarLength, CurScoreBarLength;
 	private bool ScoreCount;
 	Rect box, box1;
-	private bool Grabli;
+	private bool FirstScoreCount;
 	private float TotalScore;
 	
-	//Addition
 	private MenuScriptPause pausebut;
 	private HelthBar helthbar;
 	private GameObject joy;
@@ -89,7 +88,7 @@ public class DeathMenuScript : MonoBehaviour {
 	UpdatedSkin = Resources.Load("GUIUpdated") as GUISkin;
 		
 	pause = false;
-		Grabli = true;
+		FirstScoreCount = true;
 		CurrentScore = -1;
 		pausebut = GetComponent<MenuScriptPause>();
 		 helthbar = GameObject.Find("HealthBar").GetComponent<HelthBar>();
@@ -413,14 +412,13 @@ public class DeathMenuScript : MonoBehaviour {
 		}
 	}
 	void StartScoreCount()
-	{ 	if(Grabli)
+	{ 	if(FirstScoreCount)
 	{  
 		// Runs once: adds this run's score to the saved total and hides the in-game HUD.
 		TotalScore = PlayerPrefs.GetFloat("TotalScore")+CurrentScore;
 		PlayerPrefs.SetFloat("TotalScore",TotalScore);
-		 Grabli = false;
+		 FirstScoreCount = false;
 			
-			//Addition
 			helthbar.enabled = false;
 			pausebut.enabled = false;
 			ScoreTittle.SetActive(false);

@@ -169,10 +169,10 @@ public class MenuScript : MonoBehaviour
 
 		//основная кнопка
 		GUI.skin = skin;
-		GUIStyle a = new GUIStyle(skin.button);
-		a.fontSize = Screen.height / 20;
+		GUIStyle style = new GUIStyle(skin.button);
+		style.fontSize = Screen.height / 20;
 		//при нажатии
-		if (GUI.Button (MenuButton1, "Start", a))
+		if (GUI.Button (MenuButton1, "Start", style))
 		{
 			// GetInt returns 0 when the key was never saved, so a first run loads the tutorial
 			// scene "Stage".
@@ -192,7 +192,7 @@ public class MenuScript : MonoBehaviour
 		}
 
 
-		if (GUI.Button (MenuButton2, "Credits", a)) 
+		if (GUI.Button (MenuButton2, "Credits", style)) 
 		{
 			CreditButtonPressed = true;
 			// Clearing this stops the Back button's slide-out from fighting the slide-in in
@@ -201,11 +201,11 @@ public class MenuScript : MonoBehaviour
 			AudioSource.PlayClipAtPoint(menuSound, transform.position);
 		}
 
-		a = new GUIStyle(skin.box);
-		a.fontSize = Screen.height / 15;
+		style = new GUIStyle(skin.box);
+		style.fontSize = Screen.height / 15;
 
 		// GetFloat returns 0 when no record has been saved.
-		GUI.Box(MenuButton3, "Personal Record: " + PlayerPrefs.GetFloat("MaxScore").ToString(), a);
+		GUI.Box(MenuButton3, "Personal Record: " + PlayerPrefs.GetFloat("MaxScore").ToString(), style);
 
 		//кнопка выхода
 		GUI.skin = exitButtonGuiSkin;

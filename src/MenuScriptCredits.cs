@@ -5,17 +5,17 @@ using UnityEngine;
 /// returns to the "interface" scene.
 /// </summary>
 public class MenuScriptCredits : MonoBehaviour {
-	private GUISkin skin; //обычная кнопка
 	/// <summary>
 	/// skin is declared but never loaded, so it stays null here.
 	/// </summary>
-	private GUISkin skin2; //кноаки выхода
+	private GUISkin skin; //обычная кнопка
+	private GUISkin exitButtonGuiSkin; //кноаки выхода
 
-	private GUISkin skin3; //кнопка со ВКЛОЧЕННЫМ звуком
+	private GUISkin soundButSkin; //кнопка со ВКЛОЧЕННЫМ звуком
 
-	private GUISkin skin4; //ккнопка назад
+	private GUISkin backButtonGuiSkin; //ккнопка назад
 
-	private GUISkin skin5; //кнопка со ВЫКЛЮЧЕННЫМ звуком
+	private GUISkin NosoundButSkin; //кнопка со ВЫКЛЮЧЕННЫМ звуком
 
 	private int screenHeight = Screen.height / 2;
 	private int screenWight = Screen.width / 2;
@@ -78,10 +78,10 @@ public class MenuScriptCredits : MonoBehaviour {
 	void Start () 
 	{
 
-		skin2 = Resources.Load("GUISkinExitBut") as GUISkin;
-		skin3 = Resources.Load("GUISkinSoundBut") as GUISkin;
-		skin4 = Resources.Load("GUISkinBackBut") as GUISkin;
-		skin5 = Resources.Load("GUISkinNoSoundBut") as GUISkin;
+		exitButtonGuiSkin = Resources.Load("GUISkinExitBut") as GUISkin;
+		soundButSkin = Resources.Load("GUISkinSoundBut") as GUISkin;
+		backButtonGuiSkin = Resources.Load("GUISkinBackBut") as GUISkin;
+		NosoundButSkin = Resources.Load("GUISkinNoSoundBut") as GUISkin;
 
 	}
 
@@ -100,7 +100,7 @@ public class MenuScriptCredits : MonoBehaviour {
 
 
 		//кнопка выхода
-		GUI.skin = skin2;
+		GUI.skin = exitButtonGuiSkin;
 		if (GUI.Button (new Rect (Screen.width * offsetX_ExitBut - buttonExitWidth / 2, Screen.height * offsetY_ExitBut - buttonExitHeight / 2,
 		                          buttonExitWidth, buttonExitHeight), string.Empty))
 		{
@@ -108,7 +108,7 @@ public class MenuScriptCredits : MonoBehaviour {
 		}
 
 		//кнопка звука
-		GUI.skin = GlobalSoundScript.Sound ? skin3 : skin5;
+		GUI.skin = GlobalSoundScript.Sound ? soundButSkin : NosoundButSkin;
 		if (GUI.Button(new Rect(Screen.width * offsetX_SoundBut - buttonSoundWidth / 2,
 		                        Screen.height * offsetY_SoundBut - buttonSoundHeight / 2, 
 		                        buttonExitWidth, buttonExitHeight), string.Empty)) 
@@ -117,7 +117,7 @@ public class MenuScriptCredits : MonoBehaviour {
 			PlayerPrefs.SetInt("SoundStatus", GlobalSoundScript.Sound ? 1 : 0);
 		}
 		
-		GUI.skin = skin4;
+		GUI.skin = backButtonGuiSkin;
 		if (GUI.Button(new Rect(Screen.width*offsetX_BackBut - buttonBackWidth/2,
 		                        Screen.height*offsetY_BackBut - buttonBackHeight/2,
 		                        buttonBackWidth, buttonBackHeight), string.Empty))

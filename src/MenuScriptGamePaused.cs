@@ -5,9 +5,9 @@ using UnityEngine;
 /// </summary>
 public class MenuScriptGamePaused : MonoBehaviour {
 	private GUISkin skin; //обычная кнопка
-	private GUISkin skin2; //кноаки выхода
-	private GUISkin skin3; //кнопка со ВКЛОЧЕННЫМ звуком
-	private GUISkin skin4; //ккнопка со ВЫКЛЮЧЕННЫМ звуком
+	private GUISkin exitButtonGuiSkin; //кноаки выхода
+	private GUISkin soundButSkin; //кнопка со ВКЛОЧЕННЫМ звуком
+	private GUISkin NosoundButSkin; //ккнопка со ВЫКЛЮЧЕННЫМ звуком
 	
 	public int procents = 10;
 	//положение КНОПКИ EXIT
@@ -21,9 +21,9 @@ public class MenuScriptGamePaused : MonoBehaviour {
 	void Start ()
 	{
 		skin = Resources.Load("GUISkin") as GUISkin;
-		skin2 = Resources.Load("GUISkinExitBut") as GUISkin;
-		skin3 = Resources.Load("GUISkinSoundBut") as GUISkin;
-		skin4 = Resources.Load("GUISkinNoSoundBut") as GUISkin;
+		exitButtonGuiSkin = Resources.Load("GUISkinExitBut") as GUISkin;
+		soundButSkin = Resources.Load("GUISkinSoundBut") as GUISkin;
+		NosoundButSkin = Resources.Load("GUISkinNoSoundBut") as GUISkin;
 	}
 	
 	void OnGUI ()
@@ -46,7 +46,7 @@ public class MenuScriptGamePaused : MonoBehaviour {
 		}
 		//кнопка выхода
 		
-		GUI.skin = skin2;
+		GUI.skin = exitButtonGuiSkin;
 		if (GUI.Button (new Rect (Screen.width * offsetX_ExitBut - buttonExitWidth / 2, 
 		                          Screen.height * offsetY_ExitBut - buttonExitHeight / 2,
 		                          buttonExitWidth, buttonExitHeight), string.Empty))
@@ -57,7 +57,7 @@ public class MenuScriptGamePaused : MonoBehaviour {
 		//включить выклить звук
 		if (GlobalSoundScript.Sound)
 		{
-			GUI.skin = skin3;
+			GUI.skin = soundButSkin;
 			if (GUI.Button(new Rect(Screen.width * offsetX_SoundBut - buttonSoundWidth / 2,
 			                        Screen.height * offsetY_SoundBut - buttonSoundHeight / 2,
 			                        buttonExitWidth, buttonExitHeight), string.Empty)) 
@@ -68,7 +68,7 @@ public class MenuScriptGamePaused : MonoBehaviour {
 		}
 		else
 		{
-			GUI.skin = skin4;
+			GUI.skin = NosoundButSkin;
 			if (GUI.Button(new Rect(Screen.width * offsetX_SoundBut - buttonSoundWidth / 2,
 			                        Screen.height * offsetY_SoundBut - buttonSoundHeight / 2,
 			                        buttonExitWidth, buttonExitHeight), string.Empty)) 

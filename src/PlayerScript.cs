@@ -92,11 +92,11 @@ public class PlayerScript : MonoBehaviour
 
     void FixedUpdate()
     {
-        Vector3 really = transform.position;
+        Vector3 position = transform.position;
         // In FixedUpdate Time.deltaTime is the fixed step, so speed 100 with a 0.02 step moves the
         // ship 2 units per step.
-        really += new Vector3(speed * Time.deltaTime, 0, 0);
-        transform.position = really;
+        position += new Vector3(speed * Time.deltaTime, 0, 0);
+        transform.position = position;
     }
 
     void MoveHorizontal()

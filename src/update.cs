@@ -11,6 +11,5 @@ public class update : MonoBehaviour {
 	}
 	
 	void Update () {
-		int a = PlayerPrefs.GetInt("2weapons");
 	}
 }
