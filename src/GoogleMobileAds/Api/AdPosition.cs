@@ -1,10 +1,5 @@
 namespace GoogleMobileAds.Api
 {
-    #region Unity
-
-
-    #endregion
-
     /// <summary>
     /// Screen edge where a banner is anchored.
     /// </summary>

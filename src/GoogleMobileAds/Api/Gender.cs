@@ -1,10 +1,5 @@
 namespace GoogleMobileAds.Api
 {
-    #region Unity
-
-
-    #endregion
-
     /// <summary>
     /// User gender value attached to an ad request.
     /// </summary>

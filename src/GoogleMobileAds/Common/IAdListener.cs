@@ -1,10 +1,5 @@
 namespace GoogleMobileAds.Common
 {
-    #region Unity
-
-
-    #endregion
-
     /// <summary>
     /// Callbacks a platform client raises for each stage of an ad's lifecycle.
     /// </summary>
