@@ -57,7 +57,7 @@ public class AsteroidSpawn : MonoBehaviour
 		offsetX = Random.Range(-2, 2) / 10f;
 		offsetY = Random.Range(-2, 2) / 10f;
 		Transform asteroid = Instantiate(AsteroidPrefab[i]) as Transform;
-		float radius = asteroid.gameObject.GetComponent<CircleCollider2D>().radius;
+		float radius = asteroid.GetComponent<CircleCollider2D>().radius;
 		asteroid.localScale = new Vector3(scale + offsetX, scale + offsetY, 1f);
 		// Mass follows area: a 0.5 scale gives a quarter of the prefab mass.
 		asteroid.rigidbody2D.mass *= scale * scale;

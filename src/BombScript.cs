@@ -110,8 +110,8 @@ public class BombScript : MonoBehaviour
 		{
 			// Push and damage fall off with squared distance: a body 2 units away gets a quarter
 			// of the power at 1 unit.
-			float sqrDistance = (-base.transform.position + body.gameObject.transform.position).sqrMagnitude;
-			Vector2 direction = -base.transform.position + body.gameObject.transform.position;
+			float sqrDistance = (-base.transform.position + body.transform.position).sqrMagnitude;
+			Vector2 direction = -base.transform.position + body.transform.position;
 			direction.Normalize();
 			if (sqrDistance != 0f)
 			{
